@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class Button : MonoBehaviour
+{
+    public enum State {waiting,activated,blacked}
+    public State state;
+    public Activable target;
+
+
+    // Use this for initialization
+    void Start()
+    {
+        state = State.waiting;
+    }
+    
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (state == State.waiting && other.tag == "Player")
+        {
+            target.Activate();
+            state = State.blacked;
+        }
+
+        GetComponent<Animator>().SetBool("push", true);
+    }
+
+    void OnTriggerExit2D(Collider2D other)
+    {
+        if (state == State.blacked && other.tag == "Player")
+        {
+            target.Activate();
+            state = State.waiting;
+        }
+
+        GetComponent<Animator>().SetBool("push", false);
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Estalactita : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+    
+    
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Intro : MonoBehaviour
+{
+    public void nextLevel()
+    {
+        Application.LoadLevel(Application.loadedLevel+1);
+    }
+}
