@@ -1,5 +1,4 @@
-// The start: runs the Unity stand-in's frames from the first scene, fed by standard input a line at a time:
-// key names held for a count of frames ("RightArrow UpArrow 20"), a bare count, or a script's method name.
+// The start: runs the Unity stand-in's frames from the first scene, fed by standard input (see README.md).
 using System;
 using System.Collections.Generic;
 using UnityEngine;

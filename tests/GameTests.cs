@@ -1,10 +1,9 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Each job played through the start's scenes; one class, so that tests share the engine one at a time.
+// Each job played through the start's scenes; one class, as the engine's state is shared.
 public class GameTests
 {
     public GameTests()
@@ -41,7 +40,7 @@ public class GameTests
 
     static object Param(string name, string parameter)
     {
-        return Get<Animator>(name).parameters.GetValueOrDefault(parameter);
+        return Get<Animator>(name).parameters[parameter];
     }
 
     [Fact]
@@ -84,9 +83,14 @@ public class GameTests
     }
 
     [Fact]
-    public void RamonaBouncesOffMigueStanding()
+    public void RamonaBouncesOffMigueOnlyWhileHeStands()
     {
         Load(3);
+        Put("migue", -4, 4);
+        Put("ramona", -4, 6.05f);
+        Engine.Run(1);
+        Assert.True(Velocity("ramona").y < 0);
+        Engine.Run(100);
         Put("ramona", -4, 3);
         Engine.Run(40);
         Assert.True(At("ramona").y > 3);
