@@ -60,12 +60,12 @@ public class GameTests
         Load(3);
         Engine.Run(10, KeyCode.UpArrow, KeyCode.W);
         float vy = Velocity("migue").y;
-        Engine.Run(1, KeyCode.UpArrow, KeyCode.W);
+        Engine.Run(2, KeyCode.UpArrow, KeyCode.W);
         Assert.True(vy > 5 && Velocity("migue").y < vy && Velocity("ramona").y < vy);
         Engine.Run(100);
         Put("migue", -6, 3);
         Engine.Run(30);
-        Engine.Run(1, KeyCode.UpArrow);
+        Engine.Run(2, KeyCode.UpArrow);
         Assert.True(Velocity("migue").y > 5);
     }
 
@@ -119,6 +119,11 @@ public class GameTests
         Put("migue", 4);
         Engine.Run(60);
         Assert.Equal(4, At("Barrier").y, 3);
+        Put("migue", 0);
+        Engine.Run(10);
+        Put("migue", 4);
+        Engine.Run(60);
+        Assert.Equal(4, At("Barrier").y, 0);
         Put("migue", 0);
         Engine.Run(60);
         Assert.Equal(1, At("Barrier").y, 3);

@@ -56,7 +56,7 @@ public class Barrier : Activable
 
     public override void Activate()
     {
-        if (state == State.waiting)
+        if (state == State.waiting || anim_dir < 0)
         {
             print("Me activaron y soy una barrera");
             state = State.activated;

@@ -9,6 +9,13 @@ public class Player : MonoBehaviour
     public bool onAir;
     public Animator playerAnim;
     public bool kicked;
+    bool saltar;
+
+    void Update()
+    {
+        if (Input.GetKeyDown(name == "migue" ? KeyCode.UpArrow : KeyCode.W))
+            saltar = true;
+    }
 
     void FixedUpdate()
     {
@@ -28,7 +35,7 @@ public class Player : MonoBehaviour
 
         if (name == "migue")
         {
-            if (Input.GetKeyDown(KeyCode.UpArrow) || Input.GetAxisRaw("Horizontal") != 0 )
+            if (saltar || Input.GetAxisRaw("Horizontal") != 0 )
                 kicked = false;
             if (!kicked)
             {
@@ -42,7 +49,7 @@ public class Player : MonoBehaviour
                 else if (Input.GetAxis("Horizontal") > 0)
                     transform.rotation = Quaternion.AngleAxis(180, new Vector3(0, 1, 0));
 
-                if (Input.GetKeyDown(KeyCode.UpArrow) && !onAir)
+                if (saltar && !onAir)
                 {
                     rigidbody2D.velocity = Vector2.zero;
                     rigidbody2D.AddForce(Vector2.up * vspeed);
@@ -65,7 +72,7 @@ public class Player : MonoBehaviour
                 else if (Input.GetAxis("Horizontal_2") > 0)
                     transform.rotation = Quaternion.AngleAxis(180, new Vector3(0, 1, 0));
 
-                if (Input.GetKeyDown(KeyCode.W) && !onAir)
+                if (saltar && !onAir)
                 {
                     rigidbody2D.velocity = Vector2.zero;
                     rigidbody2D.AddForce(Vector2.up * vspeed);
@@ -76,6 +83,7 @@ public class Player : MonoBehaviour
             playerAnim.SetBool("inair",onAir);
 
         }
+        saltar = false;
     }
     public void patear()
     {

@@ -8,7 +8,7 @@ public class Player2 : MonoBehaviour {
 	public Player player1;
 	public Player player2;
 
-	void FixedUpdate()
+	void Update()
 	{
 		RaycastHit2D floor = Physics2D.Raycast(transform.position, -transform.right, distance);
 		
