@@ -38,10 +38,6 @@ public struct LayerMask
 {
     // Unity's built-in layer names; the project's own are project settings.
     public static string[] names = new[] { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" }.Concat(new string[26]).ToArray();
-    int value;
-
-    public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
-    public static implicit operator int(LayerMask mask) { return mask.value; }
 
     public static string LayerToName(int layer)
     {

@@ -109,9 +109,7 @@ public class Player : MonoBehaviour
     
     void OnTriggerEnter2D(Collider2D col)
     {
-        LayerMask hilo = col.gameObject.layer;
-        int layer_number = hilo;
-        if (LayerMask.LayerToName(layer_number)=="harm")
+        if (LayerMask.LayerToName(col.gameObject.layer)=="harm")
         {
             StartCoroutine(GameObject.Find("Main").GetComponent<Main>().Loosing());
             Debug.Log("mori :( )"+col.gameObject.name);
