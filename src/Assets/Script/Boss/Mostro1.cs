@@ -27,7 +27,7 @@ public class Mostro1 : MonoBehaviour
     
     public void FallStalactite()
     {
-        for (int n = 0; n < 23 - lifepoints * (2); n++)
+        for (int n = 0; n < 23 - lifepoints * 2; n++)
         {
             Instantiate(stal, new Vector3(Random.Range(-9, 7), Random.Range(19, 21), 0), Quaternion.identity);
         }
