@@ -10,16 +10,16 @@ public class Player2 : MonoBehaviour {
 
 	void Update()
 	{
-		RaycastHit2D floor = Physics2D.Raycast(transform.position, -transform.right, distance);
+		RaycastHit2D front = Physics2D.Raycast(transform.position, -transform.right, distance);
 		
 		if (Input.GetKeyDown(KeyCode.Space))
 		{
 			player2.patear();
-			if (floor.collider != null)
+			if (front.collider != null)
 			{
-				if(floor.collider.name == "migue")
+				if(front.collider.name == "migue")
 				{
-				floor.collider.rigidbody2D.AddForce(-(Vector2)transform.right * kickspeed + Vector2.up *parabola);
+				front.collider.rigidbody2D.AddForce(-(Vector2)transform.right * kickspeed + Vector2.up *parabola);
 				player1.patear();
 				}
 			}
